@@ -1,6 +1,7 @@
 #!/bin/bash
-# Builds the tool and starts it under Mono.
+# Builds the tool and starts it under Mono, with the SQL Server stand-in.
 set -e
 cd "$(dirname "$0")"
+source stubs/server.sh
 dotnet build src -v q -nologo
-MONO_IOMAP=all mono src/bin/Debug/net48/ExportTool.exe
+mono src/bin/Debug/net48/ExportTool.exe

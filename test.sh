@@ -1,5 +1,6 @@
 #!/bin/bash
-# Builds the tool and runs every test on a virtual X display (Xvfb), which xvfb-run starts and stops.
+# Builds the tool and runs every test, with the SQL Server stand-in and a virtual X display (xvfb-run).
 set -e
 cd "$(dirname "$0")"
-MONO_IOMAP=all xvfb-run -a dotnet test tests
+source stubs/server.sh
+xvfb-run -a dotnet test tests

@@ -63,13 +63,14 @@ namespace ImageBank.ExportTool
         void ComboBoxDatabaseSelectedIndexChanged(object sender, EventArgs e)
         {
             connectionString = BuildConnectString();
+            patients.Clear();
+            imageSets.Clear();
             if (IsDatabaseConnectionUp(connectionString))
             {
                 GetPatients();
                 GetImageSets();
             }
-            // Runs even when the connection failed. In that case, the lists are whatever the last
-            // successful load left.
+            // Runs even when the connection failed. In that case, both lists stay empty.
             if (patients.Count > 0 && imageSets.Count > 0)
             {
                 databaseOk = true;

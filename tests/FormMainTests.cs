@@ -1,37 +1,43 @@
 using System.Linq;
 using System.Windows.Forms;
-using ImageBank.ExportTool;
 using Xunit;
+using static ImageBank.ExportTool.Tests.Ui;
 
 namespace ImageBank.ExportTool.Tests
 {
     public class FormMainTests
     {
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void StartDisablesGroupsUntilOk()
         {
-            using (var form = new FormMain())
+            using (FormMain form = Start())
             {
-                form.Show();
-                Application.DoEvents();
-                var info = Find<TextBox>(form, "textBoxInfo");
                 var mode = Find<ComboBox>(form, "comboBoxAuthenticationMode");
-                Assert.StartsWith("Kom igång:", info.Text);
+                Assert.StartsWith("Kom igång:", Info(form));
                 Assert.False(Find<GroupBox>(form, "groupBoxDB").Enabled);
                 Assert.False(Find<GroupBox>(form, "groupBoxPath").Enabled);
                 Assert.Equal(new object[] { "Window Authentication", "SQL Server Authentication" }, mode.Items.Cast<object>());
                 Assert.Equal(0, mode.SelectedIndex);
 
                 Find<Button>(form, "buttonInfoOk").PerformClick();
-                Assert.Equal(string.Empty, info.Text);
+                Assert.Equal(string.Empty, Info(form));
                 Assert.True(Find<GroupBox>(form, "groupBoxDB").Enabled);
                 Assert.True(Find<GroupBox>(form, "groupBoxPath").Enabled);
                 Assert.False(Find<Button>(form, "buttonInfoOk").Visible);
+            }
+        }
+
+        [Fact]
+        public void AuthenticationModeEnablesLoginOnlyForSqlServer()
+        {
+            using (FormMain form = StartAndOk())
+            {
+                Assert.False(Find<TextBox>(form, "textBoxUserName").Enabled);
+                Find<ComboBox>(form, "comboBoxAuthenticationMode").SelectedIndex = 1;
+                Assert.True(Find<TextBox>(form, "textBoxUserName").Enabled);
+                Assert.True(Find<TextBox>(form, "textBoxPassword").Enabled);
+                Find<ComboBox>(form, "comboBoxAuthenticationMode").SelectedIndex = 0;
+                Assert.False(Find<TextBox>(form, "textBoxPassword").Enabled);
             }
         }
     }
