@@ -438,7 +438,7 @@ namespace ImageBank.ExportTool
                 }
                 string pPath = basePath + patient.PatientId + "\\";
                 string ssnPath = basePath + patient.SSN + "\\";
-                if (Directory.Exists(pPath))
+                if (patient.PatientId != string.Empty && Directory.Exists(pPath))
                 {
                     RenamePatientFolders(pPath, targetpath);
                 }
@@ -488,10 +488,9 @@ namespace ImageBank.ExportTool
             {
                 // The last path segment is taken as the ImageSetId. For a child "...\1225\42", the
                 // lookup key is "42".
-                ImageSetModel imageSet = GetImageset(s.Substring(s.LastIndexOf("\\", StringComparison.Ordinal) + 1));
-                // GetImageset never returns null. An unknown id yields an empty ImageSetModel, so
-                // the FolderName check is what skips folders with no matching set. Unmatched and
-                // already-existing folders both go to the same log line.
+                ImageSetModel imageSet = GetImageset(Path.GetFileName(s));
+                // GetImageset returns null for an unknown id. Unmatched and already-existing
+                // folders both go to the same log line.
                 if (imageSet != null && imageSet.FolderName != string.Empty && !Directory.Exists(path + imageSet.FolderName))
                 {
                     Directory.Move(s, path + imageSet.FolderName);
@@ -506,7 +505,7 @@ namespace ImageBank.ExportTool
 
         private ImageSetModel GetImageset(string imagesetId)
         {
-            var returnImageSet = new ImageSetModel();
+            ImageSetModel returnImageSet = null;
             foreach (ImageSetModel imageset in imageSets)
             {
                 if (imageset.ImageSetId.Equals(imagesetId))

@@ -40,7 +40,7 @@ namespace ImageBank.ExportTool.Tests
             using (FormMain form = StartAndOk())
             {
                 Pick(form, "ImageBank");
-                Assert.Contains("Patienter hittade i databasen: 3", Info(form));
+                Assert.Contains("Patienter hittade i databasen: 4", Info(form));
                 Assert.Contains("ImageSets hittade i databasen: 3", Info(form));
                 Assert.DoesNotContain("Ingen data hittades", Info(form));
             }

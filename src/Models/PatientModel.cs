@@ -35,9 +35,9 @@ namespace ImageBank.ExportTool.Models
 
                 if (DateTime.TryParse(BirthDate, out date))
                 {
-                    // The format follows the current culture and only dashes are removed. With a
-                    // yyyy-MM-dd culture, 1980-03-15 and PersNr 1234 give "19800315-1234".
-                    ssn = date.ToShortDateString().Replace("-", string.Empty);
+                    // The date is written as yyyyMMdd whatever the culture. 1980-03-15 and PersNr 1234
+                    // give "19800315-1234".
+                    ssn = date.ToString("yyyyMMdd");
                     ssn += PersNr != string.Empty ? "-" + PersNr : string.Empty;
                 }
             }
