@@ -29,7 +29,7 @@ namespace ImageBank.ExportTool.Tests
             using (FormMain form = StartAndOk())
             {
                 SqlLogin(form, "wrong");
-                Assert.Equal(1, ClosingMessageBoxes(() => Find<Button>(form, "buttonDBLoad").PerformClick()));
+                Assert.Equal(1, AnsweringDialogs(() => Find<Button>(form, "buttonDBLoad").PerformClick()));
                 Assert.Contains("Felaktig databaskoppling!", Info(form));
             }
         }
@@ -51,7 +51,7 @@ namespace ImageBank.ExportTool.Tests
         {
             using (FormMain form = StartAndOk())
             {
-                Assert.Equal(2, ClosingMessageBoxes(() => Pick(form, "master")));
+                Assert.Equal(2, AnsweringDialogs(() => Pick(form, "master")));
                 Assert.Contains("Ingen data hittades, kontrollera databaskopplingen!", Info(form));
             }
         }
@@ -62,7 +62,8 @@ namespace ImageBank.ExportTool.Tests
             using (FormMain form = StartAndOk())
             {
                 SqlLogin(form, Password);
-                SetField(form, "pathOk", true);
+                Find<TextBox>(form, "textBoxPath").Text = System.IO.Path.GetTempPath();
+                AnsweringDialogs(() => Find<Button>(form, "buttonSetPath").PerformClick());
                 Find<RadioButton>(form, "radioButtonMove").Checked = true;
                 Pick(form, "ImageBank");
                 Assert.True(Find<Button>(form, "buttonDoWork").Enabled);

@@ -34,7 +34,7 @@ namespace ImageBank.ExportTool.Tests
             {
                 Pick(form, "ImageBank");
                 Find<TextBox>(form, "textBoxPath").Text = root;
-                SetField(form, "pathOk", true);
+                AnsweringDialogs(() => Find<Button>(form, "buttonSetPath").PerformClick());
                 Find<RadioButton>(form, mode).Checked = true;
 
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -86,6 +86,23 @@ namespace ImageBank.ExportTool.Tests
             Assert.Contains("PatientDirectory exists, not renamed: " + root, info);
             Assert.True(Directory.Exists(Path.Combine(root, "Berg, Anna (19800315-1234)", "99")));
             Assert.Matches("ImageSetDirectory exists, not renamed: .*99\r?\n", info);
+        }
+
+        [Fact]
+        public void FolderDialogsSetSourceAndTarget()
+        {
+            using (FormMain form = StartAndOk())
+            {
+                Find<TextBox>(form, "textBoxPath").Text = root;
+                AnsweringDialogs(() => Find<Button>(form, "buttonSetPath").PerformClick());
+                Assert.Equal(root, Find<TextBox>(form, "textBoxPath").Text);
+                Assert.Contains("Sökvägen innehåller 3 undermappar.", Info(form));
+
+                Find<RadioButton>(form, "radioButtonCopy").Checked = true;
+                Find<TextBox>(form, "textBoxTargetPath").Text = root;
+                AnsweringDialogs(() => Find<Button>(form, "buttonSetTargetPath").PerformClick());
+                Assert.Equal(root + "\\ImageBankData_ReadCopy", Find<TextBox>(form, "textBoxTargetPath").Text);
+            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,14 +33,14 @@ namespace ImageBank.ExportTool.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
         public static string Info(Form form)
         {
             return Find<TextBox>(form, "textBoxInfo").Text;
-        }
-
-        public static void SetField(Form form, string name, object value)
-        {
-            typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
         }
 
         public static void SqlLogin(Form form, string password)
@@ -58,16 +57,17 @@ namespace ImageBank.ExportTool.Tests
             Find<ComboBox>(form, "comboBoxDatabase").SelectedItem = database;
         }
 
-        // MessageBox.Show is modal: the timer closes every box that opens while the action runs.
-        public static int ClosingMessageBoxes(System.Action action)
+        // MessageBox.Show and the folder dialog are modal: the timer answers "OK" to every dialog
+        // that opens while the action runs.
+        public static int AnsweringDialogs(System.Action action)
         {
             int closed = 0;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    box.Close();
+                    Controls(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
                     closed++;
                 }
             };
