@@ -228,7 +228,8 @@ namespace ImageBank.ExportTool
                 // A fixed subfolder name is appended to the chosen folder. The copy goes there,
                 // not into the folder picked.
                 textBoxTargetPath.Text = fd.SelectedPath + "\\ImageBankData_ReadCopy";
-                pathOk = true;
+                // The work still needs a source path.
+                pathOk = textBoxPath.Text != string.Empty;
                 ValidateStatus();
             }
             else
@@ -419,13 +420,15 @@ namespace ImageBank.ExportTool
             var worker = new BackgroundWorker();
             worker.DoWork += BackWorkerDoWork;
             worker.RunWorkerCompleted += BackWorkerRunWorkerCompleted;
-            worker.RunWorkerAsync();
+            // The paths are read here, on the UI thread, since the worker may not touch the controls.
+            worker.RunWorkerAsync(new[] { textBoxPath.Text, textBoxTargetPath.Text });
         }
 
         void BackWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             backgroundText = string.Empty;
-            string basePath = textBoxPath.Text + "\\";
+            var paths = (string[])e.Argument;
+            string basePath = paths[0] + "\\";
 
             foreach (PatientModel patient in patients)
             {
@@ -434,7 +437,7 @@ namespace ImageBank.ExportTool
                 // renamed in place under the source root.
                 if (radioButtonCopy.Checked)
                 {
-                    targetpath = textBoxTargetPath.Text + "\\" + patient.FolderName + "\\";
+                    targetpath = paths[1] + "\\" + patient.FolderName + "\\";
                 }
                 string pPath = basePath + patient.PatientId + "\\";
                 string ssnPath = basePath + patient.SSN + "\\";

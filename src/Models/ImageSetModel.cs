@@ -17,7 +17,8 @@ namespace ImageBank.ExportTool.Models
 
                 if(!string.IsNullOrEmpty(Label))
                 {
-                    folderName += ", " + Label.Replace("/", "-").Replace("\\", "-").Replace(":", "-");
+                    folderName += ", " + Label.Replace("/", "-").Replace("\\", "-").Replace(":", "-")
+                                         .Replace("*", "-").Replace("?", "-").Replace("\"", "-").Replace("<", "-").Replace(">", "-").Replace("|", "-");
                 }
 
                 return folderName;
