@@ -228,7 +228,6 @@ namespace ImageBank.ExportTool
                 // A fixed subfolder name is appended to the chosen folder. The copy goes there,
                 // not into the folder picked.
                 textBoxTargetPath.Text = fd.SelectedPath + "\\ImageBankData_ReadCopy";
-                // The work still needs a source path.
                 pathOk = textBoxPath.Text != string.Empty;
                 ValidateStatus();
             }
